@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace CalveTec.Models
+{
+    public class ApiResponse<T>
+    {
+        public List<T> data { get; set; }
+    }
+}
