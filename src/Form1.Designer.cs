@@ -27,6 +27,13 @@ namespace CalveTec
             this.txtBlagajna = new System.Windows.Forms.TextBox();
             this.txtGuid = new System.Windows.Forms.TextBox();
             this.txtApiUrl = new System.Windows.Forms.TextBox();
+            this.btnGetArtikli = new System.Windows.Forms.Button();
+            this.btnImportArtikli = new System.Windows.Forms.Button();
+            this.btnGetKupci = new System.Windows.Forms.Button();
+            this.btnImportKupci = new System.Windows.Forms.Button();
+            this.btnGetBarkodovi = new System.Windows.Forms.Button();
+            this.btnImportBarkodovi = new System.Windows.Forms.Button();
+            this.button1 = new System.Windows.Forms.Button();
             this.tabControl1.SuspendLayout();
             this.tabPage1.SuspendLayout();
             this.tabPage2.SuspendLayout();
@@ -49,17 +56,18 @@ namespace CalveTec
             this.tabControl1.Location = new System.Drawing.Point(16, 38);
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.SelectedIndex = 0;
-            this.tabControl1.Size = new System.Drawing.Size(397, 279);
+            this.tabControl1.Size = new System.Drawing.Size(590, 279);
             this.tabControl1.TabIndex = 2;
             // 
             // tabPage1
             // 
+            this.tabPage1.Controls.Add(this.button1);
             this.tabPage1.Controls.Add(this.btnSyncAll);
             this.tabPage1.Controls.Add(this.txtJson);
             this.tabPage1.Location = new System.Drawing.Point(4, 22);
             this.tabPage1.Name = "tabPage1";
             this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage1.Size = new System.Drawing.Size(389, 253);
+            this.tabPage1.Size = new System.Drawing.Size(582, 253);
             this.tabPage1.TabIndex = 0;
             this.tabPage1.Text = "Sync";
             this.tabPage1.UseVisualStyleBackColor = true;
@@ -74,6 +82,16 @@ namespace CalveTec
             this.btnSyncAll.UseVisualStyleBackColor = true;
             this.btnSyncAll.Click += new System.EventHandler(this.btnSyncAll_Click_1);
             // 
+            // button1
+            // 
+            this.button1.Location = new System.Drawing.Point(389, 7);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(187, 31);
+            this.button1.TabIndex = 2;
+            this.button1.Text = "Pošalji račune";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            // 
             // txtJson
             // 
             this.txtJson.Location = new System.Drawing.Point(7, 44);
@@ -85,6 +103,12 @@ namespace CalveTec
             // 
             // tabPage2
             // 
+            this.tabPage2.Controls.Add(this.btnImportBarkodovi);
+            this.tabPage2.Controls.Add(this.btnGetBarkodovi);
+            this.tabPage2.Controls.Add(this.btnImportKupci);
+            this.tabPage2.Controls.Add(this.btnGetKupci);
+            this.tabPage2.Controls.Add(this.btnImportArtikli);
+            this.tabPage2.Controls.Add(this.btnGetArtikli);
             this.tabPage2.Controls.Add(this.dgvData);
             this.tabPage2.Controls.Add(this.txtConnectionString);
             this.tabPage2.Controls.Add(this.txtBlagajna);
@@ -93,7 +117,7 @@ namespace CalveTec
             this.tabPage2.Location = new System.Drawing.Point(4, 22);
             this.tabPage2.Name = "tabPage2";
             this.tabPage2.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPage2.Size = new System.Drawing.Size(389, 253);
+            this.tabPage2.Size = new System.Drawing.Size(582, 253);
             this.tabPage2.TabIndex = 1;
             this.tabPage2.Text = "Postavke";
             this.tabPage2.UseVisualStyleBackColor = true;
@@ -142,9 +166,69 @@ namespace CalveTec
             this.txtApiUrl.Text = "https://app.valrorel.example/api/api.php";
             this.txtApiUrl.TextChanged += new System.EventHandler(this.txtApiUrl_TextChanged);
             // 
+            // btnGetArtikli
+            // 
+            this.btnGetArtikli.Location = new System.Drawing.Point(392, 7);
+            this.btnGetArtikli.Name = "btnGetArtikli";
+            this.btnGetArtikli.Size = new System.Drawing.Size(184, 28);
+            this.btnGetArtikli.TabIndex = 5;
+            this.btnGetArtikli.Text = "Preuzmi artikle";
+            this.btnGetArtikli.UseVisualStyleBackColor = true;
+            this.btnGetArtikli.Click += new System.EventHandler(this.btnGetArtikli_Click);
+            // 
+            // btnImportArtikli
+            // 
+            this.btnImportArtikli.Location = new System.Drawing.Point(392, 40);
+            this.btnImportArtikli.Name = "btnImportArtikli";
+            this.btnImportArtikli.Size = new System.Drawing.Size(184, 28);
+            this.btnImportArtikli.TabIndex = 6;
+            this.btnImportArtikli.Text = "Import artikala";
+            this.btnImportArtikli.UseVisualStyleBackColor = true;
+            this.btnImportArtikli.Click += new System.EventHandler(this.btnImportArtikli_Click);
+            // 
+            // btnGetKupci
+            // 
+            this.btnGetKupci.Location = new System.Drawing.Point(392, 73);
+            this.btnGetKupci.Name = "btnGetKupci";
+            this.btnGetKupci.Size = new System.Drawing.Size(184, 28);
+            this.btnGetKupci.TabIndex = 7;
+            this.btnGetKupci.Text = "Preuzmi kupce";
+            this.btnGetKupci.UseVisualStyleBackColor = true;
+            this.btnGetKupci.Click += new System.EventHandler(this.btnGetKupci_Click);
+            // 
+            // btnImportKupci
+            // 
+            this.btnImportKupci.Location = new System.Drawing.Point(392, 106);
+            this.btnImportKupci.Name = "btnImportKupci";
+            this.btnImportKupci.Size = new System.Drawing.Size(184, 28);
+            this.btnImportKupci.TabIndex = 8;
+            this.btnImportKupci.Text = "Import kupaca";
+            this.btnImportKupci.UseVisualStyleBackColor = true;
+            this.btnImportKupci.Click += new System.EventHandler(this.btnImportKupci_Click);
+            // 
+            // btnGetBarkodovi
+            // 
+            this.btnGetBarkodovi.Location = new System.Drawing.Point(392, 139);
+            this.btnGetBarkodovi.Name = "btnGetBarkodovi";
+            this.btnGetBarkodovi.Size = new System.Drawing.Size(184, 28);
+            this.btnGetBarkodovi.TabIndex = 9;
+            this.btnGetBarkodovi.Text = "Preuzmi barkodove";
+            this.btnGetBarkodovi.UseVisualStyleBackColor = true;
+            this.btnGetBarkodovi.Click += new System.EventHandler(this.btnGetBarkodovi_Click);
+            // 
+            // btnImportBarkodovi
+            // 
+            this.btnImportBarkodovi.Location = new System.Drawing.Point(392, 172);
+            this.btnImportBarkodovi.Name = "btnImportBarkodovi";
+            this.btnImportBarkodovi.Size = new System.Drawing.Size(184, 28);
+            this.btnImportBarkodovi.TabIndex = 10;
+            this.btnImportBarkodovi.Text = "Import barkodova";
+            this.btnImportBarkodovi.UseVisualStyleBackColor = true;
+            this.btnImportBarkodovi.Click += new System.EventHandler(this.btnImportBarkodovi_Click);
+            // 
             // Form1
             // 
-            this.ClientSize = new System.Drawing.Size(428, 334);
+            this.ClientSize = new System.Drawing.Size(622, 334);
             this.Controls.Add(this.tabControl1);
             this.Controls.Add(this.lblStatus);
             this.Name = "Form1";
@@ -171,6 +255,13 @@ namespace CalveTec
         private System.Windows.Forms.DataGridView dgvData;
         private System.Windows.Forms.Button btnSyncAll;
         private System.Windows.Forms.TextBox txtJson;
+        private System.Windows.Forms.Button btnGetArtikli;
+        private System.Windows.Forms.Button btnImportArtikli;
+        private System.Windows.Forms.Button btnGetKupci;
+        private System.Windows.Forms.Button btnImportKupci;
+        private System.Windows.Forms.Button btnGetBarkodovi;
+        private System.Windows.Forms.Button btnImportBarkodovi;
+        private System.Windows.Forms.Button button1;
 
         #endregion
 
