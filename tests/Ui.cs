@@ -48,6 +48,15 @@ namespace CalveTec.Tests
 
         public static string Status(this Form form) => form.Get<Label>("lblStatus").Text;
 
+        // Presses a button on its own tab, then pumps the window's messages until done.
+        public static void Press(this Form form, string button, Func<bool> done)
+        {
+            Button target = form.Get<Button>(button);
+            form.Get<TabControl>("tabControl1").SelectedTab = (TabPage)target.Parent;
+            target.PerformClick();
+            WaitFor(done);
+        }
+
         public static void WaitFor(Func<bool> done)
         {
             var watch = Stopwatch.StartNew();
