@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -20,6 +21,7 @@ namespace CalveTec.Tests
         readonly List<Process> processes = new List<Process>();
         public readonly string ApiStore;
         readonly int apiPort;
+        readonly string connectionString;
 
         public StandIns()
         {
@@ -27,6 +29,8 @@ namespace CalveTec.Tests
             ApiStore = Path.Combine(dir, "data.json");
             File.Copy(Path.Combine(Root, "stubs", "Api", "data.json"), ApiStore);
             apiPort = Start("Api.exe", ApiStore);
+            int sqlPort = Start("SqlServer.exe", Path.Combine(dir, "pos.db"), Path.Combine(Root, "stubs", "SqlServer", "pos.sql"), Path.Combine(Root, "db", "schema.sql"));
+            connectionString = $"Server=127.0.0.1,{sqlPort};Database=POSDB;User Id=xx;Password=xx;";
         }
 
         public void PointAt(Form1 form, string guid = "valrorel", string blagajna = "3200")
@@ -34,10 +38,26 @@ namespace CalveTec.Tests
             form.Get<TextBox>("txtApiUrl").Text = $"http://127.0.0.1:{apiPort}/api.php";
             form.Get<TextBox>("txtGuid").Text = guid;
             form.Get<TextBox>("txtBlagajna").Text = blagajna;
+            form.Get<TextBox>("txtConnectionString").Text = connectionString;
         }
 
         // The API stand-in's store: tenants by guid, with the orders it received.
         public JObject Store => JObject.Parse(File.ReadAllText(ApiStore));
+
+        // A query on the POS database through the SQL Server stand-in; each row's values joined by '|'.
+        public string[] Rows(string sql, params object[] values)
+        {
+            using (var connection = new SqlConnection(connectionString))
+            using (var command = new SqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("@p" + i, values[i]);
+                connection.Open();
+                var rows = new List<string>();
+                using (SqlDataReader reader = command.ExecuteReader())
+                    while (reader.Read()) rows.Add(string.Join("|", Enumerable.Range(0, reader.FieldCount).Select(reader.GetValue)));
+                return rows.ToArray();
+            }
+        }
 
         int Start(string exe, params string[] args)
         {
