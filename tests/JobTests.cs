@@ -1,9 +1,8 @@
-using System.Collections;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using CalveTec.Models;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace CalveTec.Tests
@@ -112,6 +111,64 @@ namespace CalveTec.Tests
                 form.Press("btnGetArtikli", () => Ui.Boxes.Count > 0);
                 Assert.Equal("Greška", form.Status());
                 Assert.Null(form.Get<DataGridView>("dgvData").DataSource);
+            }
+        }
+    
+
+        [Fact]
+        public void SendReceipts()
+        {
+            using (var standIns = new StandIns())
+            using (var form = Ui.Start())
+            {
+                standIns.PointAt(form);
+                form.Press("button1", () => Ui.Boxes.Count > 0);
+                Assert.Equal(new[] { "Završen pregled i slanje računa!" }, Ui.Boxes);
+                Assert.Equal("Poslano: 2, Preskočeno: 1", form.Status());
+                Assert.Contains("[PRESKOČENO] Račun 'R3' nema stavki.", form.Get<TextBox>("txtJson").Text);
+                Assert.Equal(new[] { "R1|1", "R2|1", "R3|0", "R4|1" }, standIns.Rows("SELECT kljuc, Api FROM rGlava WHERE blagajna = @p0 ORDER BY kljuc", "3200"));
+                var sent = JArray.Parse(@"[
+                    { 'blagajna': '3200', 'broj_racuna': '1', 'datum': '2026-12-01', 'total': 7.5, 'kupac_id': 701, 'status': 'zavrseno',
+                      'items': [ { 'artikal_id': 501, 'naziv': 'Kafa', 'cijena': 2.5, 'stvarna_mpc': 2.5, 'total': 5.0, 'kolicina': 2.0, 'acTarSt': 'E', 'nc': 1.2 },
+                                 { 'artikal_id': 502, 'naziv': 'Sok', 'cijena': 2.5, 'stvarna_mpc': 2.5, 'total': 2.5, 'kolicina': 1.0, 'acTarSt': 'E', 'nc': 1.5 } ],
+                      'payments': [ { 'nacin_placanja_id': 1, 'iznos': 7.5 } ] },
+                    { 'blagajna': '3200', 'broj_racuna': '2', 'datum': '2026-12-01', 'total': 1.2, 'kupac_id': null, 'status': 'zavrseno',
+                      'items': [ { 'artikal_id': 503, 'naziv': 'Voda 0,5', 'cijena': 1.2, 'stvarna_mpc': 1.2, 'total': 1.2, 'kolicina': 1.0, 'acTarSt': 'E', 'nc': 0.6 } ],
+                      'payments': [ { 'nacin_placanja_id': 2, 'iznos': 1.2 } ] } ]");
+                Assert.True(JToken.DeepEquals(sent, standIns.Store["valrorel"]["orders"]), standIns.Store.ToString());
+            }
+        }
+
+        [Fact]
+        public void FullSync()
+        {
+            using (var standIns = new StandIns())
+            using (var form = Ui.Start())
+            {
+                standIns.PointAt(form);
+                form.Press("btnSyncAll", () => Ui.Boxes.Count > 0);
+                Assert.Equal(new[] { "Kompletna sinhronizacija je uspješno završena!" }, Ui.Boxes);
+                Assert.Equal("SVE ZAVRŠENO!", form.Status());
+                Assert.True(form.Get<Button>("btnSyncAll").Enabled);
+                Assert.Equal(2, standIns.Store["valrorel"]["orders"].Count());
+                Assert.Equal(new[] { "4|2|3|3|1" }, standIns.Rows("SELECT (SELECT COUNT(*) FROM Artikli), (SELECT COUNT(*) FROM Kupci), " +
+                    "(SELECT COUNT(*) FROM Barkodovi), (SELECT COUNT(*) FROM rNacPlac WHERE AtlasID > 10), (SELECT COUNT(*) FROM rGlava WHERE Api = 0)"));
+            }
+        }
+
+        [Fact]
+        public void FullSyncWithAnUnknownGuidKeepsTheReceiptsAndStopsWithTheErrorBox()
+        {
+            using (var standIns = new StandIns())
+            using (var form = Ui.Start())
+            {
+                standIns.PointAt(form, guid: "nepoznat");
+                form.Press("btnSyncAll", () => Ui.Boxes.Count > 0);
+                Assert.StartsWith("Došlo je do greške tokom kompletne sinhronizacije:", Ui.Boxes.Single());
+                Assert.Equal("Greška u sinhronizaciji!", form.Status());
+                Assert.Contains("[GREŠKA] Račun 'R1' odbijen! Odgovor: {\"status\":\"error\"", form.Get<TextBox>("txtJson").Text);
+                Assert.Equal(new[] { "R1|0", "R2|0", "R3|0" }, standIns.Rows("SELECT kljuc, Api FROM rGlava WHERE kljuc <> @p0 ORDER BY kljuc", "R4"));
+                Assert.True(form.Get<Button>("btnSyncAll").Enabled);
             }
         }
     }
