@@ -33,11 +33,11 @@ namespace CalveTec.Tests
             connectionString = $"Server=127.0.0.1,{sqlPort};Database=POSDB;User Id=xx;Password=xx;";
         }
 
-        public void PointAt(Form1 form, string guid = "valrorel", string blagajna = "3200")
+        public void PointAt(Form1 form, string guid = "valrorel")
         {
             form.Get<TextBox>("txtApiUrl").Text = $"http://127.0.0.1:{apiPort}/api.php";
             form.Get<TextBox>("txtGuid").Text = guid;
-            form.Get<TextBox>("txtBlagajna").Text = blagajna;
+            form.Get<TextBox>("txtBlagajna").Text = "3200";
             form.Get<TextBox>("txtConnectionString").Text = connectionString;
         }
 

@@ -38,7 +38,7 @@ namespace CalveTec.Tests
                     box.Close();
                 }
             };
-            form.FormClosed += (s, e) => timer.Dispose();
+            form.Disposed += (s, e) => timer.Dispose();
             timer.Start();
             form.Show();
             return form;

@@ -159,16 +159,11 @@ namespace SqlServer
             Done(w, 0xFE, 0);
         }
 
-        // An RPC parameter's type info and value: NVARCHAR (PLP when max), NTEXT, INTN.
+        // An RPC parameter's type info and value; the program sends strings only: NVARCHAR (PLP when
+        // max), or NTEXT for a statement above 4000 characters.
         static object Value(byte[] m, ref int at)
         {
             byte type = m[at];
-            if (type == 0x26)
-            {
-                int size = m[at + 2];
-                at += 3 + size;
-                return size == 0 ? (object)DBNull.Value : size == 8 ? BitConverter.ToInt64(m, at - 8) : BitConverter.ToInt32(m, at - 4);
-            }
             if (type == 0x63)
             {
                 int size = BitConverter.ToInt32(m, at + 10);
