@@ -1,5 +1,5 @@
 // Stand-in for SQL Server, the POS database server, which can't be had here: just enough of the
-// TDS protocol for System.Data.SqlClient as Mono ships it (see tds-notes.md) to log in, run the
+// TDS protocol for System.Data.SqlClient as Mono ships it (the CoreFX client) to log in, run the
 // program's statements, call its procedures and bulk-copy, with the SQL run by SQLite. No TLS,
 // transactions, MARS or authentication. Listens on 127.0.0.1 only.
 // Usage: SqlServer.exe <port> <file.db> <script.sql>... Each start makes the database afresh
