@@ -113,7 +113,6 @@ namespace CalveTec.Tests
                 Assert.Null(form.Get<DataGridView>("dgvData").DataSource);
             }
         }
-    
 
         [Fact]
         public void SendReceipts()

@@ -19,16 +19,16 @@ namespace CalveTec.Tests
         static readonly string Root = FindRoot(AppDomain.CurrentDomain.BaseDirectory);
         readonly string dir = Path.Combine(Path.GetTempPath(), "calvetec-" + Guid.NewGuid().ToString("N"));
         readonly List<Process> processes = new List<Process>();
-        public readonly string ApiStore;
+        readonly string apiStore;
         readonly int apiPort;
         readonly string connectionString;
 
         public StandIns()
         {
             Directory.CreateDirectory(dir);
-            ApiStore = Path.Combine(dir, "data.json");
-            File.Copy(Path.Combine(Root, "stubs", "Api", "data.json"), ApiStore);
-            apiPort = Start("Api.exe", ApiStore);
+            apiStore = Path.Combine(dir, "data.json");
+            File.Copy(Path.Combine(Root, "stubs", "Api", "data.json"), apiStore);
+            apiPort = Start("Api.exe", apiStore);
             int sqlPort = Start("SqlServer.exe", Path.Combine(dir, "pos.db"), Path.Combine(Root, "stubs", "SqlServer", "pos.sql"), Path.Combine(Root, "db", "schema.sql"));
             connectionString = $"Server=127.0.0.1,{sqlPort};Database=POSDB;User Id=xx;Password=xx;";
         }
@@ -42,7 +42,7 @@ namespace CalveTec.Tests
         }
 
         // The API stand-in's store: tenants by guid, with the orders it received.
-        public JObject Store => JObject.Parse(File.ReadAllText(ApiStore));
+        public JObject Store => JObject.Parse(File.ReadAllText(apiStore));
 
         // A query on the POS database through the SQL Server stand-in; each row's values joined by '|'.
         public string[] Rows(string sql, params object[] values)
