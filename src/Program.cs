@@ -240,6 +240,7 @@ namespace CalveTec
                     {
                         Order order = new Order();
                         string kljuc = dr["kljuc"].ToString().Trim();
+                        if (pendingOrders.Exists(p => p.kljuc == kljuc)) continue;
                         order.blagajna = dr["blagajna"].ToString().Trim();
                         order.broj_racuna = dr["broj_racuna"].ToString().Trim();
                         // Only the date is sent; the time of day is dropped.
@@ -248,7 +249,7 @@ namespace CalveTec
 
                         // kupac_id stays unset when no Kupci row has the same trimmed name. Every
                         // Kupci row whose name matches adds another header row for the same
-                        // receipt.
+                        // receipt; only the first is kept, so the first match gives kupac_id.
                         if (dr["kupac_id"] != DBNull.Value)
                             order.kupac_id = Convert.ToInt32(dr["kupac_id"]);
 
@@ -277,6 +278,7 @@ namespace CalveTec
                     {
                         string currentKljuc = item.kljuc;
                         Order currentOrder = item.order;
+                        bool bezAtlasID = false;
 
                         // 3. Čupamo sve stavke za ovaj račun
                         string sqlItems = @"
@@ -293,9 +295,9 @@ namespace CalveTec
                             {
                                 while (drItems.Read())
                                 {
-                                    // Convert.ToInt32 throws on DBNull, so an article with no
-                                    // AtlasID ends the whole run. Receipts already marked before
-                                    // it stay marked.
+                                    // An article with no AtlasID can't be sent: its receipt is
+                                    // skipped below and keeps Api = 0.
+                                    if (drItems["AtlasID"] == DBNull.Value) { bezAtlasID = true; continue; }
                                     currentOrder.items.Add(new OrderItem
                                     {
                                         artikal_id = Convert.ToInt32(drItems["AtlasID"]),
@@ -312,7 +314,7 @@ namespace CalveTec
                         }
 
                         // 4. SIGURNOSNI UVJET: Preskoči ako nema stavki!
-                        if (currentOrder.items.Count == 0)
+                        if (currentOrder.items.Count == 0 && !bezAtlasID)
                         {
                             // Skipped receipts keep Api = 0, so they are read and skipped again on
                             // every run. Positions whose ident has no row in Artikli are dropped
@@ -339,6 +341,7 @@ namespace CalveTec
                             {
                                 while (drPay.Read())
                                 {
+                                    if (drPay["AtlasID"] == DBNull.Value) { bezAtlasID = true; continue; }
                                     currentOrder.payments.Add(new Payment
                                     {
                                         nacin_placanja_id = Convert.ToInt32(drPay["AtlasID"]),
@@ -346,6 +349,13 @@ namespace CalveTec
                                     });
                                 }
                             }
+                        }
+
+                        if (bezAtlasID)
+                        {
+                            preskocenoPraznih++;
+                            log.AppendLine($"[PRESKOČENO] Račun '{currentKljuc}' ima artikal ili način plaćanja bez AtlasID.");
+                            continue;
                         }
 
                         // 6. Slanje na API

@@ -121,11 +121,20 @@ namespace CalveTec.Tests
             using (var form = Ui.Start())
             {
                 standIns.PointAt(form);
+                // A second customer with R1's trimmed name; R5 (read first) sells an article with no
+                // AtlasID, R6 is paid with a method that has none.
+                standIns.Rows("INSERT INTO Kupci (AtlasID, Naziv) VALUES (709, 'Firma d.o.o. '); " +
+                    "INSERT INTO Artikli (ident, naziv, AtlasID) VALUES ('1009', 'Čaj', NULL); INSERT INTO rNacPlac VALUES ('C', 'Ček', NULL); " +
+                    "INSERT INTO rGlava VALUES ('R5', '3200', 5, '2026-12-01 08:00:00', 2, NULL, 0), ('R6', '3200', 6, '2026-12-01 08:30:00', 2.5, NULL, 0); " +
+                    "INSERT INTO rPozicije VALUES ('R5', '1009', 'Čaj', 2, 2, 1, 2, 'E'), ('R6', '1001', 'Kafa', 2.5, 2.5, 1, 2.5, 'E'); " +
+                    "INSERT INTO rGlavaBlg VALUES ('R5', 'G', 2), ('R6', 'C', 2.5)");
                 form.Press("button1", () => Ui.Boxes.Count > 0);
                 Assert.Equal(new[] { "Završen pregled i slanje računa!" }, Ui.Boxes);
-                Assert.Equal("Poslano: 2, Preskočeno: 1", form.Status());
+                Assert.Equal("Poslano: 2, Preskočeno: 3", form.Status());
                 Assert.Contains("[PRESKOČENO] Račun 'R3' nema stavki.", form.Get<TextBox>("txtJson").Text);
-                Assert.Equal(new[] { "R1|1", "R2|1", "R3|0", "R4|1" }, standIns.Rows("SELECT kljuc, Api FROM rGlava WHERE blagajna = @p0 ORDER BY kljuc", "3200"));
+                Assert.Contains("[PRESKOČENO] Račun 'R5' ima artikal ili način plaćanja bez AtlasID.", form.Get<TextBox>("txtJson").Text);
+                Assert.Contains("[PRESKOČENO] Račun 'R6' ima artikal ili način plaćanja bez AtlasID.", form.Get<TextBox>("txtJson").Text);
+                Assert.Equal(new[] { "R1|1", "R2|1", "R3|0", "R4|1", "R5|0", "R6|0" }, standIns.Rows("SELECT kljuc, Api FROM rGlava WHERE blagajna = @p0 ORDER BY kljuc", "3200"));
                 var sent = JArray.Parse(@"[
                     { 'blagajna': '3200', 'broj_racuna': '1', 'datum': '2026-12-01', 'total': 7.5, 'kupac_id': 701, 'status': 'zavrseno',
                       'items': [ { 'artikal_id': 501, 'naziv': 'Kafa', 'cijena': 2.5, 'stvarna_mpc': 2.5, 'total': 5.0, 'kolicina': 2.0, 'acTarSt': 'E', 'nc': 1.2 },
