@@ -33,7 +33,7 @@ namespace CalveTec
             this.btnImportKupci = new System.Windows.Forms.Button();
             this.btnGetBarkodovi = new System.Windows.Forms.Button();
             this.btnImportBarkodovi = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnPosaljiRacune = new System.Windows.Forms.Button();
             this.tabControl1.SuspendLayout();
             this.tabPage1.SuspendLayout();
             this.tabPage2.SuspendLayout();
@@ -61,7 +61,7 @@ namespace CalveTec
             // 
             // tabPage1
             // 
-            this.tabPage1.Controls.Add(this.button1);
+            this.tabPage1.Controls.Add(this.btnPosaljiRacune);
             this.tabPage1.Controls.Add(this.btnSyncAll);
             this.tabPage1.Controls.Add(this.txtJson);
             this.tabPage1.Location = new System.Drawing.Point(4, 22);
@@ -82,15 +82,15 @@ namespace CalveTec
             this.btnSyncAll.UseVisualStyleBackColor = true;
             this.btnSyncAll.Click += new System.EventHandler(this.btnSyncAll_Click_1);
             // 
-            // button1
+            // btnPosaljiRacune
             // 
-            this.button1.Location = new System.Drawing.Point(389, 7);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(187, 31);
-            this.button1.TabIndex = 2;
-            this.button1.Text = "Pošalji račune";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnPosaljiRacune.Location = new System.Drawing.Point(389, 7);
+            this.btnPosaljiRacune.Name = "btnPosaljiRacune";
+            this.btnPosaljiRacune.Size = new System.Drawing.Size(187, 31);
+            this.btnPosaljiRacune.TabIndex = 2;
+            this.btnPosaljiRacune.Text = "Pošalji račune";
+            this.btnPosaljiRacune.UseVisualStyleBackColor = true;
+            this.btnPosaljiRacune.Click += new System.EventHandler(this.btnPosaljiRacune_Click);
             // 
             // txtJson
             // 
@@ -261,7 +261,7 @@ namespace CalveTec
         private System.Windows.Forms.Button btnImportKupci;
         private System.Windows.Forms.Button btnGetBarkodovi;
         private System.Windows.Forms.Button btnImportBarkodovi;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnPosaljiRacune;
 
         #endregion
 

@@ -460,7 +460,7 @@ namespace CalveTec
         private async void btnGetBarkodovi_Click(object sender, EventArgs e) { try { await GetBarkodoviAsync(); } catch (Exception ex) { MessageBox.Show(ex.Message); lblStatus.Text = "Greška"; } }
         private async void btnImportBarkodovi_Click(object sender, EventArgs e) { try { await ImportBarkodoviAsync(); MessageBox.Show("Import barkodova završen."); } catch (Exception ex) { MessageBox.Show(ex.Message); } }
 
-        private async void button1_Click(object sender, EventArgs e)
+        private async void btnPosaljiRacune_Click(object sender, EventArgs e)
         {
             try { await PosaljiSveRacuneAsync(); MessageBox.Show("Završen pregled i slanje računa!"); }
             catch (Exception ex) { MessageBox.Show(ex.Message); }

@@ -128,7 +128,7 @@ namespace CalveTec.Tests
                     "INSERT INTO rGlava VALUES ('R5', '3200', 5, '2026-12-01 08:00:00', 2, NULL, 0), ('R6', '3200', 6, '2026-12-01 08:30:00', 2.5, NULL, 0); " +
                     "INSERT INTO rPozicije VALUES ('R5', '1009', 'Čaj', 2, 2, 1, 2, 'E'), ('R6', '1001', 'Kafa', 2.5, 2.5, 1, 2.5, 'E'); " +
                     "INSERT INTO rGlavaBlg VALUES ('R5', 'G', 2), ('R6', 'C', 2.5)");
-                form.Press("button1", () => Ui.Boxes.Count > 0);
+                form.Press("btnPosaljiRacune", () => Ui.Boxes.Count > 0);
                 Assert.Equal(new[] { "Završen pregled i slanje računa!" }, Ui.Boxes);
                 Assert.Equal("Poslano: 2, Preskočeno: 3", form.Status());
                 Assert.Contains("[PRESKOČENO] Račun 'R3' nema stavki.", form.Get<TextBox>("txtJson").Text);
